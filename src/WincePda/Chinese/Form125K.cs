@@ -156,6 +156,7 @@ namespace WincePda.Chinese
                         UInt32 dwUID = 100000 + dwLoc[0];
                         // This branch replaces the output text instead of prepending to it.
                         textBox1.Text = "HID Card:" + dwUID.ToString().Substring(1, 5) + "\r\n";
+                        labelSucceTime.Text = (int.Parse(labelSucceTime.Text) + 1).ToString();
                     }
                     else
                         textBox1.Text = "Reading failed!";
