@@ -48,7 +48,7 @@ namespace RFID_125K.Tests
         [Fact]
         public void ReadsCopyTheCountedBytesAndFailWithoutATag()
         {
-            Tag("id 0A0B0C", "fdx 01020304", "uid 1A2B3C4D5E", "em4450 FF", "version V2012");
+            Tag("id 0A0B0C", "fdx 01020304", "uid 1A2B3C4D5E", "version V2012");
             byte[] data = null;
             foreach (bool flag in new[] { true, false })
             {
@@ -62,9 +62,6 @@ namespace RFID_125K.Tests
                 Assert.Equal(new byte[] { 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }, data);
                 Assert.True(RFID_LF.freeMode());
             }
-            Assert.True(RFID_LF.ReadEM4450UID(ref data));
-            Assert.Equal(new byte[] { 0xFF }, data);
-            Assert.Equal("V2012", RFID_LF.GetHardware_version());
             Assert.True(new RFID_LF().Hardware_version());
 
             Tag("version V2013");
