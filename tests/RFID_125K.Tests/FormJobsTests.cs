@@ -48,7 +48,7 @@ namespace RFID_125K.Tests
         [Fact]
         public void ReadsEachCardType()
         {
-            Tag("id 0A1B2C3D4E", "fdx 141A99BE1C000000 1002 0000", "hdx CAF3C8F4E5000000 1401 0100",
+            Tag("version LF-125K 2012 V1.2", "id 0A1B2C3D4E", "fdx 141A99BE1C000000 1002 0000", "hdx CAF3C8F4E5000000 1401 0100",
                 "uid 1A2B3C4D", "em4450 A1B2C3D4", "hid 1234");
             string[] shown = new string[6];
             for (int type = 0; type < 6; type++)
@@ -141,8 +141,11 @@ namespace RFID_125K.Tests
             Assert.Equal("Writing succeeded!", Text("txtData_Hitag"));
             Assert.Equal(new[] { "hitag.3 A1B2C3D4", "id 01" }, File.ReadAllLines(TagFile));
 
-            Control<TextBox>("txtWriteBuf").Text = "A1B2C3";
-            Assert.Equal("Please input 4 bytes hex", Answer(DialogResult.OK, () => Click("btnHsWrite")));
+            foreach (string bad in new[] { "A1B2C3", "A1B2C3G4" })
+            {
+                Control<TextBox>("txtWriteBuf").Text = bad;
+                Assert.Equal("Please input 4 bytes hex", Answer(DialogResult.OK, () => Click("btnHsWrite")));
+            }
             Control<TextBox>("txtPage_Hitag").Text = "";
             Assert.Equal("Please input a page number!", Answer(DialogResult.OK, () => Click("btnHsWrite")));
 
@@ -187,8 +190,11 @@ namespace RFID_125K.Tests
             Assert.Equal("Writing succeeded!", Answer(DialogResult.OK, () => Click("btnWrite_EM4305")));
             Assert.Equal(new[] { "em4305.5 CAFEBABE" }, File.ReadAllLines(TagFile));
 
-            Control<TextBox>("txtData_EM4305").Text = "CAFEBAB";
-            Assert.Equal("Please input 4 bytes hex (8 characters)!", Answer(DialogResult.OK, () => Click("btnWrite_EM4305")));
+            foreach (string bad in new[] { "CAFEBAB", " CAFEBAB", "CAFEBAGE" })
+            {
+                Control<TextBox>("txtData_EM4305").Text = bad;
+                Assert.Equal("Please input 4 bytes hex (8 characters)!", Answer(DialogResult.OK, () => Click("btnWrite_EM4305")));
+            }
 
             File.Delete(TagFile);
             Control<TextBox>("txtData_EM4305").Text = "CAFEBABE";

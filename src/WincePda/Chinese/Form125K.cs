@@ -74,7 +74,6 @@ namespace WincePda.Chinese
             {
                 RFID_LF.Flag = false;
             }
-            RFID_LF.Flag = true;
             textBox1.Text = string.Empty;
             this.cmbCardType.SelectedIndex = 0;
         }
@@ -294,19 +293,18 @@ namespace WincePda.Chinese
             // sends nothing to the tag.
             if (index == 0 || index == 3 || (index >= 5 && index <= 13))
             {
-                // The length check uses the untrimmed text, while parsing uses the trimmed text.
-                // Exactly eight characters are needed, meaning four hex bytes.
-                if (txtData_EM4305.TextLength != 8)
+                // As in the Hitag write, the text is trimmed before the check. Exactly eight hex
+                // characters are needed, meaning four bytes.
+                String strHex = txtData_EM4305.Text.Trim();
+                if (strHex.Length != 8 || !uint.TryParse(strHex, System.Globalization.NumberStyles.HexNumber, null, out _))
                 {
                     MessageBox.Show(controlName["MSG_StringLeng", "LF_Demo"]);
                     return;
                 }
-                String strHex = txtData_EM4305.Text.Trim();
                 byte[] data = new byte[4];
                 String[] cHex = new String[4];
                 // Each pair of hex digits becomes one byte in order, so "11223344" gives {0x11,
-                // 0x22, 0x33, 0x44}. A non-hex character makes Convert.ToByte throw a
-                // FormatException, which is not caught here.
+                // 0x22, 0x33, 0x44}.
                 for (int i = 0; i < 4; i++)
                 {
                     cHex[i] = strHex.Substring(2 * i, 2);
@@ -399,16 +397,16 @@ namespace WincePda.Chinese
                 String str = txtWriteBuf.Text.Trim();
                 byte[] data = new byte[4];
                 String[] cHex = new String[4];
-                // Here, unlike the EM4305 write, the length is checked after trimming. Surrounding
-                // spaces are therefore accepted as long as eight characters remain.
+                // The length is checked after trimming. Surrounding spaces are therefore accepted
+                // as long as eight hex characters remain.
                 int iTemp = str.Length;
-                if (iTemp != 8)
+                if (iTemp != 8 || !uint.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out _))
                 {
                     MessageBox.Show("Please input 4 bytes hex");
                     return;
                 }
                 // The hex pairs map to bytes in text order: the default "11223344" becomes {0x11,
-                // 0x22, 0x33, 0x44}. Non-hex input throws a FormatException from Convert.ToByte.
+                // 0x22, 0x33, 0x44}.
                 for (int i = 0; i < 4; i++)
                 {
                     cHex[i] = str.Substring(2 * i, 2);
