@@ -124,8 +124,11 @@ namespace RFID_125K.Tests
             Click("btnScan_Hitag");
             Assert.Equal("HiTag:0A0B0C0D\r\n", Text("txtData_Hitag"));
 
-            Control<TextBox>("txtPage_Hitag").Text = "x";
-            Assert.Equal("Please input a page number!", Answer(DialogResult.OK, () => Click("btnScan_Hitag")));
+            foreach (string bad in new[] { "x", "1.5" })
+            {
+                Control<TextBox>("txtPage_Hitag").Text = bad;
+                Assert.Equal("Please input a page number!", Answer(DialogResult.OK, () => Click("btnScan_Hitag")));
+            }
             Assert.Equal("1", Text("lblTotal_HitagData"));
             Assert.Equal("1", Text("lblSuccessCount_HitagData"));
         }

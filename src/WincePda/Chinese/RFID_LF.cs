@@ -562,9 +562,9 @@ namespace WincePda.Chinese
         /// <returns></returns>
         public static bool IsNumber(String strNumber)
         {
-            // Matches digits with at most one decimal digit: "12" and "12.5" match, "12.55" and ""
-            // do not.
-            Regex strRex = new Regex(@"^\d+(\.\d)?$");
+            // Matches whole numbers only, since the callers pass the text to int.Parse: "12"
+            // matches, "12.5" and "" do not.
+            Regex strRex = new Regex(@"^\d+$");
             return strRex.IsMatch(strNumber);
         }
     }
