@@ -30,7 +30,7 @@ namespace RFID_125K
             if (WaitForSingleObject(hevent, 0) != 0)
             {
                 UIInfo.GetLanguageType();
-                if (UIInfo.languaeType == UIInfo.LanguageType.EN)
+                if (UIInfo.languageType == UIInfo.LanguageType.EN)
                     MessageBox.Show("Programs are running!");
                 else
                     MessageBox.Show("重复打开!");

@@ -18,7 +18,7 @@ namespace WincePda
             CN
         }
 
-        public static LanguageType languaeType = LanguageType.EN;
+        public static LanguageType languageType = LanguageType.EN;
 
         // Texts of the loaded forms, keyed by form and control name.
         private static Dictionary<string, string> controlTexts = new Dictionary<string, string>();
@@ -29,9 +29,9 @@ namespace WincePda
         public static void GetLanguageType()
         {
             if (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh")
-                languaeType = LanguageType.CN;
+                languageType = LanguageType.CN;
             else
-                languaeType = LanguageType.EN;
+                languageType = LanguageType.EN;
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace WincePda
             doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file + ".xml"));
             foreach (XmlElement text in doc.SelectNodes("/Strings/Form[@Name='" + form + "']/Text"))
             {
-                controlTexts[form + "/" + text.GetAttribute("Name")] = text.GetAttribute(languaeType.ToString());
+                controlTexts[form + "/" + text.GetAttribute("Name")] = text.GetAttribute(languageType.ToString());
             }
         }
 
