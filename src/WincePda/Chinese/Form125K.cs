@@ -310,7 +310,7 @@ namespace WincePda.Chinese
                     cHex[i] = strHex.Substring(2 * i, 2);
                     data[i] = Convert.ToByte(cHex[i], 16);
                 }
-                if (RFID_LF.EM125k_WriteM4305(index, data))
+                if (RFID_LF.EM125k_WriteEM4305(index, data))
                     MessageBox.Show(controlName["MSG_WriteSuccess", "LF_Demo"]);
                 else
                     MessageBox.Show(controlName["MSG_WriteFailure", "LF_Demo"]);

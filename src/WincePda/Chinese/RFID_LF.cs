@@ -507,7 +507,7 @@ namespace WincePda.Chinese
         /// <param name="page">写入卡片的页面地址</param>
         /// <param name="EM4305">写入卡片的数据</param>
         /// <returns>返回true表示写入成功</returns>
-        public static Boolean EM125k_WriteM4305(int page, byte[] EM4305)
+        public static Boolean EM125k_WriteEM4305(int page, byte[] EM4305)
         {
 
 
@@ -543,8 +543,8 @@ namespace WincePda.Chinese
                 // returns without waiting for the sound to finish.
                 if (File.Exists(RFID_LF.filePath))
                 {
-                    System.Media.SoundPlayer palyer = new System.Media.SoundPlayer(RFID_LF.filePath);
-                    palyer.Play();
+                    System.Media.SoundPlayer player = new System.Media.SoundPlayer(RFID_LF.filePath);
+                    player.Play();
                 }
                 return true;
             }
