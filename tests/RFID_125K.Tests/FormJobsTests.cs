@@ -229,7 +229,7 @@ namespace RFID_125K.Tests
         {
             Tag("version LF-125K 2012 V1.2");
             Assert.True(Form.Visible);
-            Assert.True(RFID_LF.Flag);
+            Assert.True(RFID_LF.NewModule);
             Answer(DialogResult.OK, () => Toggle(Control<CheckBox>("checkBoxMul")));
             Form.Close();
             Assert.False(Control<System.Windows.Forms.Timer>("timerScan").Enabled);

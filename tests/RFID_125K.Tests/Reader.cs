@@ -111,7 +111,7 @@ namespace RFID_125K.Tests
         {
             if (form != null)
                 form.Close();
-            RFID_LF.Flag = true;
+            RFID_LF.NewModule = true;
             Thread.CurrentThread.CurrentUICulture = culture;
             File.Delete(TagFile);
         }

@@ -35,7 +35,7 @@ namespace RFID_125K.Tests
         public void FdxWithoutFlagDecodesTheBitFields()
         {
             Tag(FdxBits(123456789012, 999, 1, 12345, 1));
-            RFID_LF.Flag = false;
+            RFID_LF.NewModule = false;
             RFID_LF.animalCard card = new RFID_LF.animalCard();
             Assert.True(RFID_LF.readAnimalTags_FDX(ref card));
             Assert.Equal(123456789012UL, card.NationalID);
@@ -50,9 +50,9 @@ namespace RFID_125K.Tests
         {
             Tag("id 0A0B0C", "fdx 01020304", "uid 1A2B3C4D5E", "version V2012");
             byte[] data = null;
-            foreach (bool flag in new[] { true, false })
+            foreach (bool newModule in new[] { true, false })
             {
-                RFID_LF.Flag = flag;
+                RFID_LF.NewModule = newModule;
                 Assert.True(RFID_LF.InitModule());
                 Assert.True(RFID_LF.ReadIDCard(ref data));
                 Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, data);

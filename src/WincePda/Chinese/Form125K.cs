@@ -68,11 +68,11 @@ namespace WincePda.Chinese
             RFID_LF rfid = new RFID_LF();
             if(rfid.Hardware_version())
             {
-                RFID_LF.Flag = true;
+                RFID_LF.NewModule = true;
             }
             else
             {
-                RFID_LF.Flag = false;
+                RFID_LF.NewModule = false;
             }
             textBox1.Text = string.Empty;
             this.cmbCardType.SelectedIndex = 0;

@@ -7,19 +7,20 @@ using System.IO;
 namespace WincePda.Chinese
 {
     /// <summary>
-    /// Static wrappers over the native 125 kHz reader calls. Flag picks between the DeviceAPI.dll
-    /// entry points and the DeviceAPI_125K.dll ones, but only in the methods that test it. The
-    /// EM4450, HDX, Hitag page and EM4305 calls always use DeviceAPI.dll.
+    /// Static wrappers over the native 125 kHz reader calls. NewModule picks between the
+    /// DeviceAPI.dll entry points and the DeviceAPI_125K.dll ones, but only in the methods that
+    /// test it. The EM4450, HDX, Hitag page and EM4305 calls always use DeviceAPI.dll.
     /// </summary>
     public class RFID_LF
     {
         const string filePath = "\\windows\\Barcodebeep.wav";     //要播放的声音文件
 
         /// <summary>
-        /// True routes to DeviceAPI.dll and false to DeviceAPI_125K.dll. As a static bool it starts
-        /// false, so the DeviceAPI_125K.dll calls are used until something sets it.
+        /// True routes to DeviceAPI.dll, the new module, and false to DeviceAPI_125K.dll, the old
+        /// one. As a static bool it starts false, so the DeviceAPI_125K.dll calls are used until
+        /// something sets it.
         /// </summary>
-        public static Boolean Flag;
+        public static Boolean NewModule;
 
         [DllImport("DeviceAPI.dll")]
         private static extern bool EM125k_init();//模块初始化
@@ -61,7 +62,7 @@ namespace WincePda.Chinese
         public static extern bool RF_ISO14443A_free();//ISO14443A关闭模块
 
         /// <summary>
-        /// Only DeviceAPI.dll exports this, so version detection works the same whatever Flag
+        /// Only DeviceAPI.dll exports this, so version detection works the same whatever NewModule
         /// holds.
         /// </summary>
         [DllImport("DeviceAPI.dll")]
@@ -132,7 +133,7 @@ namespace WincePda.Chinese
         /// </summary>
         public static Boolean InitModule()
         {
-            if (Flag)
+            if (NewModule)
                 return EM125k_init();
             else
                 return EM125k_init_old();
@@ -143,7 +144,7 @@ namespace WincePda.Chinese
         /// </summary>
         public static Boolean freeMode()
         {
-            if (Flag)
+            if (NewModule)
                 return EM125k_free();
             else
                 return EM125k_free_old();
@@ -159,7 +160,7 @@ namespace WincePda.Chinese
             // Only 32 bytes here, against 255 in the other reads, so the count in byte 0 must stay
             // below 32.
             byte[] pszData = new byte[32];
-            if (Flag)
+            if (NewModule)
                 iRet = EM125k_UID_REQ(0, pszData);
             else
                 iRet = EM125k_UID_REQ_old(0, pszData);
@@ -197,7 +198,7 @@ namespace WincePda.Chinese
             byte[] pszData = new byte[255];
             // Mode 0 reads the plain ID card; the anti-counterfeit and FDX reads pass mode 1 and
             // HDX passes mode 2.
-            if (Flag)
+            if (NewModule)
                 iRet = EM125k_read(0, pszData);
             else
                 iRet = EM125k_read_old(0, pszData);
@@ -278,7 +279,7 @@ namespace WincePda.Chinese
         {
             int iRet = 0;
             byte[] pszData = new byte[255];
-            if (Flag)
+            if (NewModule)
                 iRet = EM125k_read(1, pszData);
             else
                 iRet = EM125k_read_old(1, pszData);
@@ -322,7 +323,7 @@ namespace WincePda.Chinese
 
             // With DeviceAPI.dll the fields come back already split out. DataBlock and AnimalFlag
             // are not written on this path and keep the caller's values.
-            if (Flag)
+            if (NewModule)
             {
                 iRet = EM125k_read(1, pszData);
 
@@ -391,7 +392,7 @@ namespace WincePda.Chinese
             int iRet = 0;
             byte[] pszData = new byte[255];
 
-            // Always calls DeviceAPI.dll whatever Flag holds, and uses the same field layout as
+            // Always calls DeviceAPI.dll whatever NewModule holds, and uses the same field layout as
             // the FDX path above.
             iRet = EM125k_read(2, pszData);
 
