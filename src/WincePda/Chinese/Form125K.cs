@@ -11,10 +11,10 @@ namespace WincePda.Chinese
     public class Form125K : System.Windows.Forms.Form
     {
         UIInfo.ControlName controlName = new UIInfo.ControlName();
-        //Animal Tags
+        //cmbCardType indexes
         private const int IDcard = 0;
-        private const int AnimalTags = 2;
-        private const int Hitag = 1;
+        private const int Hitag = 2;
+        private const int AnimalTags = 1;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btnScan;
         private System.Windows.Forms.Button btnClear;
@@ -101,7 +101,7 @@ namespace WincePda.Chinese
                         labelSucceTime.Text =(int.Parse(labelSucceTime.Text)+1).ToString();
                     }
                     break;
-                case 1: // FDX
+                case AnimalTags: // FDX
                     RFID_LF.animalCard bAnimalTags = new RFID_LF.animalCard();
                     if(RFID_LF.readAnimalTags_FDX(ref bAnimalTags))
                     {
@@ -116,7 +116,7 @@ namespace WincePda.Chinese
                         labelSucceTime.Text = (int.Parse(labelSucceTime.Text) + 1).ToString();
                     }
                     break;
-                case 2:
+                case Hitag:
                     if(RFID_LF.ReadHiTag(ref bDataBuf))
                     {
                         RFID_LF.PlaySound();
