@@ -118,7 +118,7 @@ namespace WincePda.Chinese
                 string HardwareInfo = "";
                 if (iRet == 0)
                 {
-                    HardwareInfo = Encoding.GetEncoding("ascii").GetString(pszData, 1, (int)pszData[0]);
+                    HardwareInfo = Encoding.GetEncoding("ascii").GetString(pszData, 1, pszData[0]);
                 }
                 return HardwareInfo;
             }
@@ -170,7 +170,7 @@ namespace WincePda.Chinese
                 // Same length-prefixed layout: a count of 5 copies bytes 1 to 5. On failure a
                 // 2-byte zeroed array is returned instead, so callers must check the return value,
                 // not the array.
-                data_ID = new byte[(int)pszData[0]];
+                data_ID = new byte[pszData[0]];
 
                 for (int i = 0; i < data_ID.Length; i++)
                 {
@@ -205,7 +205,7 @@ namespace WincePda.Chinese
 
             if (iRet == 0)
             {
-                data_ID = new byte[(int)pszData[0]];
+                data_ID = new byte[pszData[0]];
 
                 for (int i = 0; i < data_ID.Length; i++)
                 {
@@ -235,7 +235,7 @@ namespace WincePda.Chinese
 
             if (iRet == 0)
             {
-                data_ID = new byte[(int)pszData[0]];
+                data_ID = new byte[pszData[0]];
 
                 for (int i = 0; i < data_ID.Length; i++)
                 {
@@ -286,7 +286,7 @@ namespace WincePda.Chinese
 
             if (iRet == 0)
             {
-                data_ID = new byte[(int)pszData[0]];
+                data_ID = new byte[pszData[0]];
 
                 for (int i = 0; i < data_ID.Length; i++)
                 {
@@ -436,11 +436,10 @@ namespace WincePda.Chinese
             {
                 //定义有效数据长度  
                 length = pszData[0];
-                byte[] oData = new byte[length];
-                for (int i = 0; i < oData.Length; i++)
+                for (int i = 0; i < length; i++)
                 {
                     // The result is appended, not assigned, so pass an empty string. Bytes 1A 02
-                    // become "1A02". The oData array only supplies the count.
+                    // become "1A02".
                     HitagData += pszData[i + 1].ToString("X2");
                 }
 
@@ -488,8 +487,7 @@ namespace WincePda.Chinese
             {
                 //定义有效数据长度  
                 length = pszData[0];
-                byte[] oData = new byte[length];
-                for (int i = 0; i < oData.Length; i++)
+                for (int i = 0; i < length; i++)
                 {
                     // Appends like the Hitag read, so start with an empty string.
                     EM4305 = EM4305 + pszData[i + 1].ToString("X2");
