@@ -275,9 +275,9 @@ namespace WincePda.Chinese
         private void btnRead_EM4305_Click(object sender, EventArgs e)
         {
             string str = "";
-            // EM4305PageNumber is limited to 0 to 31 by its Maximum, so the parsed value always
-            // fits an int.
-            if (RFID_LF.EM125k_ReadEM4305(int.Parse(EM4305PageNumber.Value.ToString()), ref str))
+            // EM4305PageNumber is limited to 0 to 31 by its Maximum, so the value always fits an
+            // int.
+            if (RFID_LF.EM125k_ReadEM4305((int)EM4305PageNumber.Value, ref str))
             {
                 RFID_LF.PlaySound();
                 txtData_EM4305.Text = "EM4305:" + str + "\r\n" + txtData_EM4305.Text;
@@ -288,7 +288,7 @@ namespace WincePda.Chinese
 
         private void btnWrite_EM4305_Click(object sender, EventArgs e)
         {
-            int index = int.Parse(EM4305PageNumber.Value.ToString());
+            int index = (int)EM4305PageNumber.Value;
             // Writes are only attempted on pages 0, 3 and 5 to 13. Any other page shows MSG_1 and
             // sends nothing to the tag.
             if (index == 0 || index == 3 || (index >= 5 && index <= 13))
@@ -302,13 +302,11 @@ namespace WincePda.Chinese
                     return;
                 }
                 byte[] data = new byte[4];
-                String[] cHex = new String[4];
                 // Each pair of hex digits becomes one byte in order, so "11223344" gives {0x11,
                 // 0x22, 0x33, 0x44}.
                 for (int i = 0; i < 4; i++)
                 {
-                    cHex[i] = strHex.Substring(2 * i, 2);
-                    data[i] = Convert.ToByte(cHex[i], 16);
+                    data[i] = Convert.ToByte(strHex.Substring(2 * i, 2), 16);
                 }
                 if (RFID_LF.EM125k_WriteEM4305(index, data))
                     MessageBox.Show(controlName["MSG_WriteSuccess", "LF_Demo"]);
@@ -392,15 +390,12 @@ namespace WincePda.Chinese
             }
             else
             {
-                bool bTmp;
                 int intPage = int.Parse(txtPage_Hitag.Text);
                 String str = txtWriteBuf.Text.Trim();
                 byte[] data = new byte[4];
-                String[] cHex = new String[4];
                 // The length is checked after trimming. Surrounding spaces are therefore accepted
                 // as long as eight hex characters remain.
-                int iTemp = str.Length;
-                if (iTemp != 8 || !uint.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out _))
+                if (str.Length != 8 || !uint.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out _))
                 {
                     MessageBox.Show("Please input 4 bytes hex");
                     return;
@@ -409,13 +404,11 @@ namespace WincePda.Chinese
                 // 0x22, 0x33, 0x44}.
                 for (int i = 0; i < 4; i++)
                 {
-                    cHex[i] = str.Substring(2 * i, 2);
-                    data[i] = Convert.ToByte(cHex[i], 16);
+                    data[i] = Convert.ToByte(str.Substring(2 * i, 2), 16);
                 }
-                bTmp = RFID_LF.EM125k_WriteHitag(intPage, data);
                 // The result replaces the whole Hitag output box, and the Hitag counters are left
                 // unchanged.
-                if (bTmp)
+                if (RFID_LF.EM125k_WriteHitag(intPage, data))
                     txtData_Hitag.Text = "Writing succeeded!";
                 else
                     txtData_Hitag.Text = "Writing failed!";
