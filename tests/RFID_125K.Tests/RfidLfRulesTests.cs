@@ -32,7 +32,7 @@ namespace RFID_125K.Tests
         }
 
         [Fact]
-        public void FdxWithoutFlagDecodesTheBitFields()
+        public void FdxOfTheOldModuleDecodesTheBitFields()
         {
             Tag(FdxBits(123456789012, 999, 1, 12345, 1));
             RFID_LF.NewModule = false;

@@ -62,8 +62,8 @@ namespace WincePda.Chinese
         public static extern bool RF_ISO14443A_free();//ISO14443A关闭模块
 
         /// <summary>
-        /// Only DeviceAPI.dll exports this, so version detection works the same whatever NewModule
-        /// holds.
+        /// Only DeviceAPI.dll exports this, so version detection works the same whatever
+        /// NewModule holds.
         /// </summary>
         [DllImport("DeviceAPI.dll")]
         public static extern int HardwareVersion_125k(byte[] pszData);
@@ -392,8 +392,8 @@ namespace WincePda.Chinese
             int iRet = 0;
             byte[] pszData = new byte[255];
 
-            // Always calls DeviceAPI.dll whatever NewModule holds, and uses the same field layout as
-            // the FDX path above.
+            // Always calls DeviceAPI.dll whatever NewModule holds, and uses the same field layout
+            // as the FDX path above.
             iRet = EM125k_read(2, pszData);
 
             if (iRet == 0)
